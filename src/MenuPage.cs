@@ -325,6 +325,7 @@ public class MenuPage : MonoBehaviour
 		Cash.guiText.fontSize = Screen.width/37;
 		Cash.guiText.text = string.Empty+PlayerPrefs.GetInt(gameEnum.Money);
 		TrainsVisibles();
+		iTween.FadeTo(train_1.gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.1f));
 	}
 	
 	void  TrainsUpgrade(){
@@ -802,9 +803,8 @@ public class MenuPage : MonoBehaviour
 					}
 					
 					if(Trainnumber == 4){
-						
+						next_upgrade.SetActive(true);
 						if(PlayerPrefs.GetString(gameEnum.Train4unlocked) == "false" ){
-							next_upgrade.SetActive(true);
 							TrainsVisibles();
 							iTween.FadeTo(lock4_train.gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.1f));
 							play_upgrade.SetActive(false);

@@ -182,6 +182,20 @@ public class MenuPageTests
 		Assert.Equal(1f, Alpha("train_1"));
 	}
 
+	[Fact]
+	public void OpeningTheTrainBrowserShowsTrainOne(){
+		Open("", "PlayBtn level1");
+		Assert.Equal(1f, Alpha("train_1"));
+	}
+
+	[Fact]
+	public void GoingBackFromLockedTrainFiveShowsNextAgainWhenTrainFourIsOwned(){
+		Open("Train4unlocked=true", "PlayBtn level1 Next_Upgrade Next_Upgrade Next_Upgrade Next_Upgrade Prew_Upgrade");
+		Assert.True(O("Next_Upgrade").activeSelf);
+		Click("Next_Upgrade");
+		Assert.Equal(5, MenuPage.Trainnumber);
+	}
+
 	// ---- 7. Buy a train ----
 
 	[Fact]
