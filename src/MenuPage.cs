@@ -323,7 +323,7 @@ public class MenuPage : MonoBehaviour
 		Cash = GameObject.Find("Cash");
 		// The font size scales with screen width, so a 1280 px screen gives 34.
 		Cash.guiText.fontSize = Screen.width/37;
-		Cash.guiText.text = string.Empty+PlayerPrefs.GetInt(gameEnum.Money);
+		Cash.guiText.text = PlayerPrefs.GetInt(gameEnum.Money).ToString();
 		TrainsVisibles();
 		iTween.FadeTo(train_1.gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.1f));
 	}
@@ -618,7 +618,7 @@ public class MenuPage : MonoBehaviour
 							// after the deduction.
 							PlayerPrefs.SetInt(gameEnum.Money,PlayerPrefs.GetInt(gameEnum.Money) - 25000);
 							PlayerPrefs.SetString(gameEnum.Train2unlocked,"true");
-							Cash.guiText.text = string.Empty+PlayerPrefs.GetInt(gameEnum.Money);
+							Cash.guiText.text = PlayerPrefs.GetInt(gameEnum.Money).ToString();
 							TrainsVisibles();
 							iTween.FadeTo(train_2.gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.1f));
 							play_upgrade.SetActive(true);
@@ -635,7 +635,7 @@ public class MenuPage : MonoBehaviour
 						if(PlayerPrefs.GetInt(gameEnum.Money) >= 50000 && PlayerPrefs.GetString(gameEnum.Train3unlocked) != "true"){
 							PlayerPrefs.SetInt(gameEnum.Money,PlayerPrefs.GetInt(gameEnum.Money) - 50000);
 							PlayerPrefs.SetString(gameEnum.Train3unlocked,"true");
-							Cash.guiText.text = string.Empty+PlayerPrefs.GetInt(gameEnum.Money);
+							Cash.guiText.text = PlayerPrefs.GetInt(gameEnum.Money).ToString();
 							TrainsVisibles();
 							iTween.FadeTo(train_3.gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.1f));
 							play_upgrade.SetActive(true);
@@ -650,7 +650,7 @@ public class MenuPage : MonoBehaviour
 						if(PlayerPrefs.GetInt(gameEnum.Money) >= 75000 && PlayerPrefs.GetString(gameEnum.Train4unlocked) != "true"){
 							PlayerPrefs.SetInt(gameEnum.Money,PlayerPrefs.GetInt(gameEnum.Money) - 75000);
 							PlayerPrefs.SetString(gameEnum.Train4unlocked,"true");
-							Cash.guiText.text = string.Empty+PlayerPrefs.GetInt(gameEnum.Money);
+							Cash.guiText.text = PlayerPrefs.GetInt(gameEnum.Money).ToString();
 							TrainsVisibles();
 							iTween.FadeTo(train_4.gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.1f));
 							play_upgrade.SetActive(true);
@@ -665,7 +665,7 @@ public class MenuPage : MonoBehaviour
 						if(PlayerPrefs.GetInt(gameEnum.Money) >= 100000 && PlayerPrefs.GetString(gameEnum.Train5unlocked) != "true"){
 							PlayerPrefs.SetInt(gameEnum.Money,PlayerPrefs.GetInt(gameEnum.Money) - 100000);
 							PlayerPrefs.SetString(gameEnum.Train5unlocked,"true");
-							Cash.guiText.text = string.Empty+PlayerPrefs.GetInt(gameEnum.Money);
+							Cash.guiText.text = PlayerPrefs.GetInt(gameEnum.Money).ToString();
 							TrainsVisibles();
 							iTween.FadeTo(train_5.gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.1f));
 							play_upgrade.SetActive(true);
